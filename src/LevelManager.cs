@@ -31,8 +31,7 @@ public class LevelManager : MonoBehaviour {
         // count down.
         InvokeRepeating("CountTime", 1, 1);
         timer = targetSeconds;
-        // The format splits digits, not minutes: 125 shows as 01:25.
-        Timer.text = timer.ToString("00:00");
+        Timer.text = string.Format("{0:00}:{1:00}", (int)timer / 60, timer % 60);
 
         TheCar = GameObject.Find("Car");
     }
@@ -43,7 +42,7 @@ public class LevelManager : MonoBehaviour {
         if (RaceStarted && !RaceFinished && timer > 0)
         {
             timer--;
-            Timer.text = timer.ToString("00:00");
+            Timer.text = string.Format("{0:00}:{1:00}", (int)timer / 60, timer % 60);
         }
     }
 
