@@ -43,7 +43,7 @@ public class Panels : MonoBehaviour {
         if(LevelManager.TimeUp && doOnce == 0)
         {
             doOnce = 1;
-            StartCoroutine(RaceFaied());
+            StartCoroutine(RaceFailed());
         }
 	}
 
@@ -66,7 +66,7 @@ public class Panels : MonoBehaviour {
     }
 
 
-    IEnumerator RaceFaied()
+    IEnumerator RaceFailed()
     {
         yield return new WaitForSeconds(1.3f);
         AdmobAd.Instance().ShowInterstitialAd();
